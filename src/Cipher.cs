@@ -111,7 +111,7 @@ namespace TelreVex.Cryptography
             // Calcola l’hash della stringa di input
             HashByte = objmd5.ComputeHash(byteOfUserLoginValues);
 
-            return System.Text.Encoding.UTF8.GetString(HashByte);
+            return Convert.ToHexStringLower(HashByte);
         }
 
         /// <summary>

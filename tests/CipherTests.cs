@@ -48,5 +48,11 @@ namespace TelreVex.Cryptography.Tests
         {
             Assert.Equal("a9993e364706816aba3e25717850c26c9cd0d89d", cipher.HashSHA1("abc"));
         }
+
+        [Fact]
+        public void HashMD5GivesLowercaseHex()
+        {
+            Assert.Equal("900150983cd24fb0d6963f7d28e17f72", cipher.HashMD5("abc"));
+        }
     }
 }
