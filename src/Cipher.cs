@@ -11,10 +11,10 @@ namespace TelreVex.Cryptography
             byte[] byKey = ASCIIEncoding.ASCII.GetBytes(key);
             byte[] byIV = ASCIIEncoding.ASCII.GetBytes(IV);
 
-            TripleDESCryptoServiceProvider des = new TripleDESCryptoServiceProvider();
-            ICryptoTransform ct = des.CreateEncryptor(byKey, byIV);
+            using TripleDESCryptoServiceProvider des = new TripleDESCryptoServiceProvider();
+            using ICryptoTransform ct = des.CreateEncryptor(byKey, byIV);
 
-            byte[] byByteText = ASCIIEncoding.ASCII.GetBytes(text);
+            byte[] byByteText = Encoding.UTF8.GetBytes(text);
 
             byte[] byEncryptedText = ct.TransformFinalBlock(byByteText, 0, byByteText.Length);
             Console.WriteLine(Encoding.ASCII.GetString(byEncryptedText, 0, byEncryptedText.Length));
@@ -26,18 +26,18 @@ namespace TelreVex.Cryptography
             byte[] byKey = ASCIIEncoding.ASCII.GetBytes(key);
             byte[] byIV = ASCIIEncoding.ASCII.GetBytes(IV);
 
-            TripleDESCryptoServiceProvider des = new TripleDESCryptoServiceProvider();
-            ICryptoTransform ct = des.CreateDecryptor(byKey, byIV);
+            using TripleDESCryptoServiceProvider des = new TripleDESCryptoServiceProvider();
+            using ICryptoTransform ct = des.CreateDecryptor(byKey, byIV);
 
             byte[] byEnryptedText = Convert.FromBase64String(text);
             byte[] byText = ct.TransformFinalBlock(byEnryptedText, 0, byEnryptedText.Length);
 
-            return ASCIIEncoding.ASCII.GetString(byText, 0, byText.Length);
+            return Encoding.UTF8.GetString(byText, 0, byText.Length);
         }
 
         public string Hash(string Input, string Type)
         {
-            byte[] buffer = ASCIIEncoding.ASCII.GetBytes(Input);
+            byte[] buffer = Encoding.UTF8.GetBytes(Input);
             byte[] hash = null;
 
             switch (Type)
@@ -130,7 +130,7 @@ namespace TelreVex.Cryptography
         public string EncryptRijndael(string Text, string Key, string IV)
         {          
 
-            RijndaelManaged oAlg = new RijndaelManaged();
+            using RijndaelManaged oAlg = new RijndaelManaged();
 
             //impostiamo i parametri di cifratura
 
@@ -148,7 +148,8 @@ namespace TelreVex.Cryptography
 
             //cifriamo il testo
 
-            byte[] CipherText = oAlg.CreateEncryptor().TransformFinalBlock(Bytes, 0, Bytes.Length);
+            using ICryptoTransform ct = oAlg.CreateEncryptor();
+            byte[] CipherText = ct.TransformFinalBlock(Bytes, 0, Bytes.Length);
 
             return Convert.ToBase64String(CipherText);
 
@@ -157,7 +158,7 @@ namespace TelreVex.Cryptography
         public string DecryptRijndael(string Text, string Key, string IV)
         {
 
-            RijndaelManaged oAlg = new RijndaelManaged();
+            using RijndaelManaged oAlg = new RijndaelManaged();
 
             //impostiamo i parametri di cifratura
 
@@ -175,7 +176,8 @@ namespace TelreVex.Cryptography
 
             //decifriamo il testo
 
-            byte[] PlainText = oAlg.CreateDecryptor().TransformFinalBlock(Bytes, 0, Bytes.Length);
+            using ICryptoTransform ct = oAlg.CreateDecryptor();
+            byte[] PlainText = ct.TransformFinalBlock(Bytes, 0, Bytes.Length);
 
             return System.Text.Encoding.UTF8.GetString(PlainText);
 

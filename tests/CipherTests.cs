@@ -15,6 +15,8 @@ namespace TelreVex.Cryptography.Tests
 
             Assert.Equal("ubAykcDY0RWfLF488aIKRg==", encrypted);
             Assert.Equal("hello world", cipher.DecipherTripleDES(encrypted, "abcdefghijklmnopqrstuvwx", "12345678"));
+            Assert.Equal("sH2Jgh3ucNqJAP4qHp8rCw==", cipher.EncipherTripleDES("città è", "abcdefghijklmnopqrstuvwx", "12345678"));
+            Assert.Equal("città è", cipher.DecipherTripleDES("sH2Jgh3ucNqJAP4qHp8rCw==", "abcdefghijklmnopqrstuvwx", "12345678"));
         }
 
         [Fact]
@@ -35,6 +37,12 @@ namespace TelreVex.Cryptography.Tests
         public void HashGivesTheStandardDigestInBase64(string type, string expected)
         {
             Assert.Equal(expected, cipher.Hash("abc", type));
+        }
+
+        [Fact]
+        public void HashReadsTheTextAsUtf8()
+        {
+            Assert.Equal("FRZm4uKHO+f8QOeuIU84sAvFAYM=", cipher.Hash("è", "SHA1"));
         }
 
         [Fact]
