@@ -29,8 +29,8 @@ namespace TelreVex.Cryptography
             using TripleDESCryptoServiceProvider des = new TripleDESCryptoServiceProvider();
             using ICryptoTransform ct = des.CreateDecryptor(byKey, byIV);
 
-            byte[] byEnryptedText = Convert.FromBase64String(text);
-            byte[] byText = ct.TransformFinalBlock(byEnryptedText, 0, byEnryptedText.Length);
+            byte[] byEncryptedText = Convert.FromBase64String(text);
+            byte[] byText = ct.TransformFinalBlock(byEncryptedText, 0, byEncryptedText.Length);
 
             return Encoding.UTF8.GetString(byText, 0, byText.Length);
         }
