@@ -86,11 +86,11 @@ namespace TelreVex.Cryptography
             byte[] HashByte;
             string strHex = "";
             // Codifica la stringa di input in un array di caratteri.
-            byte[] byteOfUserLoginValues;
-            byteOfUserLoginValues = System.Text.Encoding.UTF8.GetBytes(StringaDaConvertire);
+            byte[] byteOfInputString;
+            byteOfInputString = System.Text.Encoding.UTF8.GetBytes(StringaDaConvertire);
 
             // Calcola l’hash della stringa di input.
-            HashByte = objsha1.ComputeHash(byteOfUserLoginValues);
+            HashByte = objsha1.ComputeHash(byteOfInputString);
 
             // Converte le varie parti in esadecimale.
             for (int i = 0; i < HashByte.Length; i++)
@@ -106,10 +106,10 @@ namespace TelreVex.Cryptography
             byte[] HashByte;
 
             // Codifica la stringa di input in un array di caratteri
-            byte[] byteOfUserLoginValues = System.Text.Encoding.UTF8.GetBytes(StringaDaConvertire);
+            byte[] byteOfInputString = System.Text.Encoding.UTF8.GetBytes(StringaDaConvertire);
 
             // Calcola l’hash della stringa di input
-            HashByte = objmd5.ComputeHash(byteOfUserLoginValues);
+            HashByte = objmd5.ComputeHash(byteOfInputString);
 
             return Convert.ToHexStringLower(HashByte);
         }
